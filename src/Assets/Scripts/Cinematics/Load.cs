@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Load : MonoBehaviour {
+
+	private void Start () {
+		Application.LoadLevel("Loading");
+	}
+}

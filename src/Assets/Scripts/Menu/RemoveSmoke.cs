@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class RemoveSmoke : MonoBehaviour
+{
+    public void DestroyThis()
+    {
+        gameObject.SetActive(false);
+    }
+}
