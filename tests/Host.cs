@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+// The host's part for the tests: a fresh engine for each test, and short ways to build the objects a scene holds.
+// Scenes are built inside Engine.Load(name, builder), so that every object exists before any of them wakes.
+public abstract class HostTest {
+
+	protected HostTest () { Engine.Reset(); }
+
+	// A GameObject with the given components, optionally under a parent.
+	protected static GameObject Make (string name, params Type[] components) {
+		GameObject go = new GameObject(name);
+		foreach(Type type in components) go.AddComponent(type);
+		return go;
+	}
+
+	protected static GameObject Make (string name, GameObject parent, params Type[] components) {
+		GameObject go = Make(name, components);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	protected static T Make<T> (string name) where T : Component { return Make(name, typeof(T)).GetComponent<T>(); }
+
+	protected static AudioClip Clip (string name, float seconds) { return AudioClip.Create(name, (int)(seconds * 1000), 1, 1000, false); }
+}
