@@ -75,13 +75,18 @@ namespace DG.Tweening {
 
 		public static Tweener To (DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration) {
 			float from = 0f;
-			return Add(null, duration, delegate { from = getter(); }, delegate (float t) { setter(from + (endValue - from) * t); });
+			return Add(null, duration, delegate { from = getter(); }, delegate (float t) { setter(Lerp(from, endValue, t)); });
 		}
 
 		public static Tweener To (DOGetter<Color> getter, DOSetter<Color> setter, Color endValue, float duration) {
 			Color from = endValue;
-			return Add(null, duration, delegate { from = getter(); }, delegate (float t) { setter(Color.Lerp(from, endValue, t)); });
+			return Add(null, duration, delegate { from = getter(); }, delegate (float t) { setter(Lerp(from, endValue, t)); });
 		}
+
+		// Lerps that land exactly on the end value.
+		internal static float Lerp (float a, float b, float t) { return t >= 1f ? b : a + (b - a) * t; }
+		internal static Color Lerp (Color a, Color b, float t) { return t >= 1f ? b : Color.Lerp(a, b, t); }
+		internal static Vector3 Lerp (Vector3 a, Vector3 b, float t) { return t >= 1f ? b : Vector3.Lerp(a, b, t); }
 
 		// A new tween on target (null for none): begin runs when it starts, apply gets the eased progress 0..1.
 		internal static Tweener Add (object target, float duration, System.Action begin, System.Action<float> apply) {

@@ -23,11 +23,15 @@ namespace DG.Tweening {
 				for(int i = 1; i < pts.Count; i++) at[i] = at[i - 1] + Vector3.Distance(pts[i - 1], pts[i]);
 			}, delegate (float t) {
 				if(pts.Count < 2) return;
+				if(t >= 1f){
+					tr.position = pts[pts.Count - 1];
+					return;
+				}
 				float d = t * at[pts.Count - 1];
 				int i = 1;
 				while(i < pts.Count - 1 && at[i] < d) i++;
 				float seg = at[i] - at[i - 1];
-				tr.position = seg > 0f ? Vector3.Lerp(pts[i - 1], pts[i], (d - at[i - 1]) / seg) : pts[i];
+				tr.position = seg > 0f ? DOTween.Lerp(pts[i - 1], pts[i], (d - at[i - 1]) / seg) : pts[i];
 			}).SetEase(Ease.Linear);
 		}
 	}

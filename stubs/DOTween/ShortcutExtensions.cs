@@ -10,25 +10,25 @@ namespace DG.Tweening {
 		public static Tweener DOColor (this Camera target, Color endValue, float duration) {
 			Color from = endValue;
 			return DOTween.Add(target, duration, delegate { from = target.backgroundColor; },
-				delegate (float t) { target.backgroundColor = Color.Lerp(from, endValue, t); });
+				delegate (float t) { target.backgroundColor = DOTween.Lerp(from, endValue, t); });
 		}
 
 		public static Tweener DOColor (this Material target, Color endValue, float duration) {
 			Color from = endValue;
 			return DOTween.Add(target, duration, delegate { from = target.color; },
-				delegate (float t) { target.color = Color.Lerp(from, endValue, t); });
+				delegate (float t) { target.color = DOTween.Lerp(from, endValue, t); });
 		}
 
 		public static Tweener DOColor (this Graphic target, Color endValue, float duration) {
 			Color from = endValue;
 			return DOTween.Add(target, duration, delegate { from = target.color; },
-				delegate (float t) { target.color = Color.Lerp(from, endValue, t); });
+				delegate (float t) { target.color = DOTween.Lerp(from, endValue, t); });
 		}
 
 		public static Tweener DOFade (this AudioSource target, float endValue, float duration) {
 			float from = endValue;
 			return DOTween.Add(target, duration, delegate { from = target.volume; },
-				delegate (float t) { target.volume = from + (endValue - from) * t; });
+				delegate (float t) { target.volume = DOTween.Lerp(from, endValue, t); });
 		}
 
 		// Stops the target's tweens where they are (no OnComplete); returns how many.
@@ -43,7 +43,7 @@ namespace DG.Tweening {
 		public static Tweener DOMove (this Transform target, Vector3 endValue, float duration, bool snapping = false) {
 			Vector3 from = endValue;
 			return DOTween.Add(target, duration, delegate { from = target.position; },
-				delegate (float t) { target.position = Snap(Vector3.Lerp(from, endValue, t), snapping); });
+				delegate (float t) { target.position = Snap(DOTween.Lerp(from, endValue, t), snapping); });
 		}
 
 		// Shakes localPosition through about vibrato offsets a second, each turned from the last one's
@@ -66,15 +66,20 @@ namespace DG.Tweening {
 			}, delegate (float t) {
 				float f = t * n;
 				int i = Mathf.Min((int)f, n - 1);
-				target.localPosition = Snap(Vector3.Lerp(pts[i], pts[i + 1], f - i), snapping);
+				target.localPosition = Snap(DOTween.Lerp(pts[i], pts[i + 1], f - i), snapping);
 			});
 			return tw.SetEase(Ease.Linear);
 		}
 
-		// Types endValue in over the old text, character by character.
+		// Types endValue in over the old text, character by character; a shorter start of the old
+		// text (as "") is reached by deleting from the end instead.
 		public static Tweener DOText (this Text target, string endValue, float duration) {
 			string from = "";
 			return DOTween.Add(target, duration, delegate { from = target.text == null ? "" : target.text; }, delegate (float t) {
+				if(from.Length > endValue.Length && from.StartsWith(endValue, System.StringComparison.Ordinal)){
+					target.text = from.Substring(0, from.Length - (int)Mathf.Round(t * (from.Length - endValue.Length)));
+					return;
+				}
 				int len = Mathf.Max(from.Length, endValue.Length);
 				int c = Mathf.Min(len, (int)Mathf.Round(t * len));
 				string s = endValue.Substring(0, Mathf.Min(c, endValue.Length));
