@@ -89,7 +89,7 @@ namespace UnityEngine {
 			down = pressed; pressed = new HashSet<string>();
 			foreach(GameObject go in objects.ToArray()) Wake(go);
 			foreach(MonoBehaviour mb in Live())
-				if(!mb.started && mb.enabled) { mb.started = true; Begin(mb); }
+				if(!mb.started && mb.enabled && mb.gameObject.activeInHierarchy) { mb.started = true; Begin(mb); }
 			foreach(MonoBehaviour mb in Live())
 				if(mb.started && mb.enabled && mb.gameObject.activeInHierarchy && !mb.destroyed) mb.Call("Update", null);
 			foreach(Coroutine co in coroutines.ToArray()) Resume(co);
