@@ -188,6 +188,9 @@ namespace UnityEngine {
 				return;
 			}
 			co.done = true;
+			// A coroutine waiting on this one goes on at once, in the same frame, as in Unity.
+			foreach(Coroutine waiting in coroutines.ToArray())
+				if(waiting.waitingFor == co) Resume(waiting);
 		}
 
 		internal static void StopCoroutines (MonoBehaviour owner, string methodName) {

@@ -56,9 +56,9 @@ namespace UnityEngine {
 				Vector3 s = box.transform.lossyScale;
 				float[] center = { c.x, c.y, c.z };
 				float[] half = { Math.Abs(box.size.x * s.x) / 2f, Math.Abs(box.size.y * s.y) / 2f, Math.Abs(box.size.z * s.z) / 2f };
-				float near = 0f, far = float.PositiveInfinity;
+				float near = float.NegativeInfinity, far = float.PositiveInfinity;
 				bool miss = false;
-				// Slab test, one axis at a time; starting inside the box hits at distance 0.
+				// Slab test, one axis at a time; as in Unity, a ray that starts inside a box does not hit it.
 				for(int i = 0; i < 3 && !miss; i++) {
 					float min = center[i] - half[i], max = center[i] + half[i];
 					if(d[i] == 0f) {
@@ -70,7 +70,7 @@ namespace UnityEngine {
 					far = Math.Min(far, Math.Max(t1, t2));
 					if(near > far) miss = true;
 				}
-				if(miss || near > best || (found && near == best)) continue;
+				if(miss || near < 0f || near > best || (found && near == best)) continue;
 				found = true;
 				best = near;
 				hitInfo.collider = box;
