@@ -259,62 +259,62 @@ public class Achievement : MonoBehaviour {
         AllLosses[20].text = string.Empty + PlayerPrefs.GetInt("Level17Death");
 
 
-		if (PlayerPrefs.GetFloat("Level1")>0) {
-			Level1Score.text = "Score : " + PlayerPrefs.GetFloat("Level1");
+		if (PlayerPrefs.GetFloat("Level1Score")>0) {
+			Level1Score.text = "Score : " + PlayerPrefs.GetFloat("Level1Score");
 		}
-		if (PlayerPrefs.GetFloat("Level2")>0) {
-			Level2Score.text = "Score : " + PlayerPrefs.GetFloat("Level2");
+		if (PlayerPrefs.GetFloat("Level2Score")>0) {
+			Level2Score.text = "Score : " + PlayerPrefs.GetFloat("Level2Score");
 		}
-		if (PlayerPrefs.GetFloat("Level3")>0) {
-			Level3Score.text = "Score : " + PlayerPrefs.GetFloat("Level3");
+		if (PlayerPrefs.GetFloat("Level3Score")>0) {
+			Level3Score.text = "Score : " + PlayerPrefs.GetFloat("Level3Score");
 		}
-		if (PlayerPrefs.GetFloat("Level4")>0) {
-			Level4Score.text = "Score : " + PlayerPrefs.GetFloat("Level4");
+		if (PlayerPrefs.GetFloat("Level4Score")>0) {
+			Level4Score.text = "Score : " + PlayerPrefs.GetFloat("Level4Score");
 		}
-		if (PlayerPrefs.GetFloat("Level5")>0) {
-			Level5Score.text = "Score : " + PlayerPrefs.GetFloat("Level5");
+		if (PlayerPrefs.GetFloat("Level5Score")>0) {
+			Level5Score.text = "Score : " + PlayerPrefs.GetFloat("Level5Score");
 		}
-		if (PlayerPrefs.GetFloat("Level6")>0) {
-			Level6Score.text = "Score : " + PlayerPrefs.GetFloat("Level6");
+		if (PlayerPrefs.GetFloat("Level6Score")>0) {
+			Level6Score.text = "Score : " + PlayerPrefs.GetFloat("Level6Score");
 		}
-		if (PlayerPrefs.GetFloat("Level7")>0) {
-			Level7Score.text = "Score : " + PlayerPrefs.GetFloat("Level7");
+		if (PlayerPrefs.GetFloat("Level7Score")>0) {
+			Level7Score.text = "Score : " + PlayerPrefs.GetFloat("Level7Score");
 		}
-		if (PlayerPrefs.GetFloat("Level8")>0) {
-			Level8Score.text = "Score : " + PlayerPrefs.GetFloat("Level8");
+		if (PlayerPrefs.GetFloat("Level8Score")>0) {
+			Level8Score.text = "Score : " + PlayerPrefs.GetFloat("Level8Score");
 		}
-		if (PlayerPrefs.GetFloat("Level9")>0) {
-			Level9Score.text = "Score : " + PlayerPrefs.GetFloat("Level9");
+		if (PlayerPrefs.GetFloat("Level9Score")>0) {
+			Level9Score.text = "Score : " + PlayerPrefs.GetFloat("Level9Score");
 		}
-		if (PlayerPrefs.GetFloat("Level10")>0) {
-			Level10Score.text = "Score : " + PlayerPrefs.GetFloat("Level10");
+		if (PlayerPrefs.GetFloat("Level10Score")>0) {
+			Level10Score.text = "Score : " + PlayerPrefs.GetFloat("Level10Score");
 		}
-		if (PlayerPrefs.GetFloat("Level11")>0) {
-			Level11Score.text = "Score : " + PlayerPrefs.GetFloat("Level11");
+		if (PlayerPrefs.GetFloat("Level11Score")>0) {
+			Level11Score.text = "Score : " + PlayerPrefs.GetFloat("Level11Score");
 		}
-		if (PlayerPrefs.GetFloat("Level12")>0) {
-			Level12Score.text = "Score : " + PlayerPrefs.GetFloat("Level12");
+		if (PlayerPrefs.GetFloat("Level12Score")>0) {
+			Level12Score.text = "Score : " + PlayerPrefs.GetFloat("Level12Score");
 		}
-		if (PlayerPrefs.GetFloat("Level13")>0) {
-			Level13Score.text = "Score : " + PlayerPrefs.GetFloat("Level13");
+		if (PlayerPrefs.GetFloat("Level13Score")>0) {
+			Level13Score.text = "Score : " + PlayerPrefs.GetFloat("Level13Score");
 		}
-		if (PlayerPrefs.GetFloat("Level14")>0) {
-			Level14Score.text = "Score : " + PlayerPrefs.GetFloat("Level14");
+		if (PlayerPrefs.GetFloat("Level14Score")>0) {
+			Level14Score.text = "Score : " + PlayerPrefs.GetFloat("Level14Score");
 		}
-		if (PlayerPrefs.GetFloat("Level15")>0) {
-			Level15Score.text = "Score : " + PlayerPrefs.GetFloat("Level15");
+		if (PlayerPrefs.GetFloat("Level15Score")>0) {
+			Level15Score.text = "Score : " + PlayerPrefs.GetFloat("Level15Score");
 		}
-		if (PlayerPrefs.GetFloat("ArchiveLevel1")>0) {
-			ArchiveLevel1Score.text = "Score : " + PlayerPrefs.GetFloat("ArchiveLevel1");
+		if (PlayerPrefs.GetFloat("ArchiveLevel1Score")>0) {
+			ArchiveLevel1Score.text = "Score : " + PlayerPrefs.GetFloat("ArchiveLevel1Score");
 		}
-		if (PlayerPrefs.GetFloat("ArchiveLevel2")>0) {
-			ArchiveLevel2Score.text = "Score : " + PlayerPrefs.GetFloat("ArchiveLevel2");
+		if (PlayerPrefs.GetFloat("ArchiveLevel2Score")>0) {
+			ArchiveLevel2Score.text = "Score : " + PlayerPrefs.GetFloat("ArchiveLevel2Score");
 		}
-		if (PlayerPrefs.GetFloat("ArchiveLevel3")>0) {
-			ArchiveLevel3Score.text = "Score : " + PlayerPrefs.GetFloat("ArchiveLevel3");
+		if (PlayerPrefs.GetFloat("ArchiveLevel3Score")>0) {
+			ArchiveLevel3Score.text = "Score : " + PlayerPrefs.GetFloat("ArchiveLevel3Score");
 		}
-		if (PlayerPrefs.GetFloat("ArchiveLevel4")>0) {
-			ArchiveLevel4Score.text = "Score : " + PlayerPrefs.GetFloat("ArchiveLevel4");
+		if (PlayerPrefs.GetFloat("ArchiveLevel4Score")>0) {
+			ArchiveLevel4Score.text = "Score : " + PlayerPrefs.GetFloat("ArchiveLevel4Score");
 		}
 		if (PlayerPrefs.GetInt("Level2Achievement1")>0) {
 			Level2Achievement1.SetActive(true);
