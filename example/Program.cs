@@ -4,10 +4,12 @@ using UnityEngine;
 using UnityEngine.UI;
 
 // The start: scene 0 loads "Loading", which loads "Menu". Runs 30 seconds of frames and prints each scene change and,
-// whenever it changes, what the menu shows.
+// whenever it changes, what the menu shows. The game's requests go to DRIFT_SERVER, by default the server stand-in's
+// address in README (http://127.0.0.1:8080).
 public static class Program {
 
 	public static void Main () {
+		if(Environment.GetEnvironmentVariable("DRIFT_SERVER") == null) Environment.SetEnvironmentVariable("DRIFT_SERVER", "http://127.0.0.1:8080");
 		Engine.Build(new string[] { "Start", "Loading", "Menu", "MenuShort" }.Concat(Enumerable.Range(1, 16).Select(i => "Cinematic" + i)).Concat(Enumerable.Range(1, 17).Select(i => "Level" + i)).Concat(Enumerable.Range(1, 4).Select(i => "ArchiveLevel" + i)).ToArray());
 		Scenes.Register();
 		Engine.Load("Start");

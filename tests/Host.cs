@@ -5,9 +5,13 @@ using UnityEngine;
 
 // The host's part for the tests: a fresh engine for each test, and short ways to build the objects a scene holds.
 // Scenes are built inside Engine.Load(name, builder), so that every object exists before any of them wakes.
+// The game's requests go to a closed port of this machine unless a test starts the server stand-in.
 public abstract class HostTest {
 
-	protected HostTest () { Engine.Reset(); }
+	protected HostTest () {
+		Engine.Reset();
+		Environment.SetEnvironmentVariable("DRIFT_SERVER", "http://127.0.0.1:9");
+	}
 
 	// A GameObject with the given components, optionally under a parent.
 	protected static GameObject Make (string name, params Type[] components) {
