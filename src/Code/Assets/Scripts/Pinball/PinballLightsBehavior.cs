@@ -19,6 +19,10 @@ public class PinballLightsBehavior : MonoBehaviour {
 		StartCoroutine ("Anneaux");
 		StartCoroutine ("BumperCor");
 		StartCoroutine ("StripesCor");
+		StartCoroutine ("LightsFlechesA");
+		StartCoroutine ("LightsFlechesB");
+		StartCoroutine ("LightsFlechesC");
+		StartCoroutine ("LightsFlechesD");
 	}
 	IEnumerator LightsFlechesA () {
 		
