@@ -8,27 +8,25 @@ namespace DG.Tweening {
 	public static class ShortcutExtensions {
 
 		public static Tweener DOColor (this Camera target, Color endValue, float duration) {
-			Color from = endValue;
-			return DOTween.Add(target, duration, delegate { from = target.backgroundColor; },
-				delegate (float t) { target.backgroundColor = DOTween.Lerp(from, endValue, t); });
+			return On(target, DOTween.To(() => target.backgroundColor, c => target.backgroundColor = c, endValue, duration));
 		}
 
 		public static Tweener DOColor (this Material target, Color endValue, float duration) {
-			Color from = endValue;
-			return DOTween.Add(target, duration, delegate { from = target.color; },
-				delegate (float t) { target.color = DOTween.Lerp(from, endValue, t); });
+			return On(target, DOTween.To(() => target.color, c => target.color = c, endValue, duration));
 		}
 
 		public static Tweener DOColor (this Graphic target, Color endValue, float duration) {
-			Color from = endValue;
-			return DOTween.Add(target, duration, delegate { from = target.color; },
-				delegate (float t) { target.color = DOTween.Lerp(from, endValue, t); });
+			return On(target, DOTween.To(() => target.color, c => target.color = c, endValue, duration));
 		}
 
 		public static Tweener DOFade (this AudioSource target, float endValue, float duration) {
-			float from = endValue;
-			return DOTween.Add(target, duration, delegate { from = target.volume; },
-				delegate (float t) { target.volume = DOTween.Lerp(from, endValue, t); });
+			return On(target, DOTween.To(() => target.volume, v => target.volume = v, endValue, duration));
+		}
+
+		// The tween belongs to target: DOKill on it stops the tween, and its destruction drops it.
+		static Tweener On (object target, Tweener tween) {
+			tween.target = target;
+			return tween;
 		}
 
 		// Stops the target's tweens where they are (no OnComplete); returns how many.
