@@ -79,7 +79,7 @@ public class AnimationTests : HostTest {
 		Engine.Step(0.1f);
 		foreach(int i in new int[] { 1, 2, 3, 5 }) Enter("CheckPoint" + i, player);
 		Engine.Run(1f);
-		Assert.True(Tint("CheckPoint1") == Color.green && Tint("Voyant5") == Color.green);
+		Assert.True(Tint("CheckPoint1") == new Color(0, 1, 0) && Tint("Voyant5") == new Color(0, 1, 0));
 		for(int i = 1; i <= 4; i++) Assert.Equal(Quaternion.identity, T("Door" + i).rotation);
 		Enter("CheckPoint4", player);
 		Engine.Run(0.3f);
@@ -273,7 +273,7 @@ public class AnimationTests : HostTest {
 		Near(70.8f, Z("Shuriken"), 0.5f);
 		Find("Shuriken").SendMessage("OnCollisionEnter", new Collision(Make("Wall", typeof(BoxCollider)).GetComponent<Collider>()));
 		float stopped = Z("Shuriken");
-		Find("RemoveSmoke").SendMessage("DestroyThis");
+		Find("RemoveSmoke").SendMessage("DestroyThis", null);
 		Assert.Null(Find("RemoveSmoke"));
 		Watch(8f);
 		Near(stopped, Z("Shuriken"));

@@ -216,9 +216,9 @@ public class LevelJobsTests : HostTest {
 		});
 		Engine.Step(Frame);
 		Assert.Equal("South", south.Orientation);
-		Moved(south, Vector3.up, Vector3.down, Vector3.back, Vector3.forward, Vector3.right, Vector3.left);
+		Moved(south, Vector3.up, -Vector3.up, -Vector3.forward, Vector3.forward, Vector3.right, -Vector3.right);
 		Assert.Equal("East", east.Orientation);
-		Moved(east, Vector3.up, Vector3.down, Vector3.right, Vector3.left, Vector3.forward, Vector3.back);
+		Moved(east, Vector3.up, -Vector3.up, Vector3.right, -Vector3.right, Vector3.forward, -Vector3.forward);
 	}
 
 	[Fact]

@@ -76,7 +76,6 @@ namespace UnityEngine {
 			else held.Remove(button);
 		}
 		public static void Hold (KeyCode key, bool hold) { Hold(key.ToString(), hold); }
-		public static void Mouse (int button, bool hold) { Hold("Mouse" + button, hold); }
 		public static void Axis (string name, float value) { axes[name] = value; }
 
 		internal static bool IsHeld (string button) { return held.Contains(button) || down.Contains(button); }
@@ -195,7 +194,7 @@ namespace UnityEngine {
 
 		internal static void StopCoroutines (MonoBehaviour owner, string methodName) {
 			foreach(Coroutine co in coroutines)
-				if(co.owner == owner && (methodName == null || co.methodName == methodName)) co.done = true;
+				if(co.owner == owner && co.methodName == methodName) co.done = true;
 		}
 
 		internal static void StopCoroutinesOf (GameObject go) {

@@ -15,11 +15,8 @@ namespace UnityEngine {
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-		public static Vector3 back { get { return new Vector3(0, 0, -1); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-		public static Vector3 down { get { return new Vector3(0, -1, 0); } }
 		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
-		public static Vector3 left { get { return new Vector3(-1, 0, 0); } }
 
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
@@ -34,11 +31,10 @@ namespace UnityEngine {
 		}
 
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) {
-			return LerpUnclamped(a, b, Mathf.Clamp01(t));
-		}
-		public static Vector3 LerpUnclamped (Vector3 a, Vector3 b, float t) {
+			t = Mathf.Clamp01(t);
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
 		}
+
 		public static float Distance (Vector3 a, Vector3 b) {
 			return (a - b).magnitude;
 		}
@@ -184,34 +180,6 @@ namespace UnityEngine {
 			return Normalized(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
 		}
 
-		public static Quaternion Slerp (Quaternion a, Quaternion b, float t) {
-			t = Mathf.Clamp01(t);
-			a = Normalized(a);
-			b = Normalized(b);
-			float d = Dot(a, b);
-			if(d < 0){
-				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-				d = -d;
-			}
-			if(d > 0.9995f){
-				return Lerp(a, b, t);
-			}
-			double th = Math.Acos(d);
-			float sa = (float)(Math.Sin((1 - t) * th) / Math.Sin(th));
-			float sb = (float)(Math.Sin(t * th) / Math.Sin(th));
-			return new Quaternion(a.x * sa + b.x * sb, a.y * sa + b.y * sb, a.z * sa + b.z * sb, a.w * sa + b.w * sb);
-		}
-
-		public static Quaternion AngleAxis (float angle, Vector3 axis) {
-			Vector3 n = axis.normalized;
-			if(n == Vector3.zero){
-				return identity;
-			}
-			float h = angle * Mathf.Deg2Rad * 0.5f;
-			float s = (float)Math.Sin(h);
-			return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(h));
-		}
-
 		// Degrees between two rotations.
 		public static float Angle (Quaternion a, Quaternion b) {
 			float d = Math.Min(Math.Abs(Dot(Normalized(a), Normalized(b))), 1f);
@@ -270,27 +238,15 @@ namespace UnityEngine {
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color clear { get { return new Color(0, 0, 0, 0); } }
-		public static Color red { get { return new Color(1, 0, 0, 1); } }
-		public static Color green { get { return new Color(0, 1, 0, 1); } }
-		public static Color blue { get { return new Color(0, 0, 1, 1); } }
-		public static Color yellow { get { return new Color(1, 0.92156863f, 0.015686275f, 1); } }
-		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
-		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
 
 		public static Color Lerp (Color a, Color b, float t) {
-			return LerpUnclamped(a, b, Mathf.Clamp01(t));
-		}
-		public static Color LerpUnclamped (Color a, Color b, float t) {
+			t = Mathf.Clamp01(t);
 			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
 		}
 
-		public static Color operator + (Color x, Color y) { return new Color(x.r + y.r, x.g + y.g, x.b + y.b, x.a + y.a); }
-		public static Color operator - (Color x, Color y) { return new Color(x.r - y.r, x.g - y.g, x.b - y.b, x.a - y.a); }
-		public static Color operator * (Color c, float d) { return new Color(c.r * d, c.g * d, c.b * d, c.a * d); }
-		public static Color operator * (float d, Color c) { return new Color(c.r * d, c.g * d, c.b * d, c.a * d); }
 		public static bool operator == (Color x, Color y) {
-			Color d = x - y;
-			return d.r * d.r + d.g * d.g + d.b * d.b + d.a * d.a < 1e-10f;
+			float r = x.r - y.r, g = x.g - y.g, b = x.b - y.b, a = x.a - y.a;
+			return r * r + g * g + b * b + a * a < 1e-10f;
 		}
 		public static bool operator != (Color x, Color y) { return !(x == y); }
 
@@ -334,16 +290,13 @@ namespace UnityEngine {
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = (float)(Math.PI / 180.0);
 		public const float Rad2Deg = (float)(180.0 / Math.PI);
-		public const float Epsilon = float.Epsilon;
 		public const float Infinity = float.PositiveInfinity;
 
 		public static float Clamp (float v, float min, float max) { return v < min ? min : (v > max ? max : v); }
 		public static int Clamp (int v, int min, int max) { return v < min ? min : (v > max ? max : v); }
 		public static float Clamp01 (float v) { return Clamp(v, 0f, 1f); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-		public static float LerpUnclamped (float a, float b, float t) { return a + (b - a) * t; }
 		public static float Abs (float f) { return Math.Abs(f); }
-		public static int Abs (int i) { return Math.Abs(i); }
 		public static float Min (float a, float b) { return a < b ? a : b; }
 		public static int Min (int a, int b) { return a < b ? a : b; }
 		public static float Max (float a, float b) { return a > b ? a : b; }
@@ -357,32 +310,7 @@ namespace UnityEngine {
 		public static int RoundToInt (float f) { return (int)Math.Round(f); }
 		public static float Floor (float f) { return (float)Math.Floor(f); }
 		public static int FloorToInt (float f) { return (int)Math.Floor(f); }
-		public static int CeilToInt (float f) { return (int)Math.Ceiling(f); }
-		public static float Sign (float f) { return f >= 0f ? 1f : -1f; }
 		public static float Repeat (float t, float length) { return Clamp(t - Floor(t / length) * length, 0f, length); }
-		public static float PingPong (float t, float length) {
-			t = Repeat(t, length * 2f);
-			return length - Abs(t - length);
-		}
-		public static bool Approximately (float a, float b) {
-			return Abs(b - a) < Max(1e-6f * Max(Abs(a), Abs(b)), Epsilon * 8f);
-		}
-		public static float MoveTowards (float current, float target, float maxDelta) {
-			if(Abs(target - current) <= maxDelta){
-				return target;
-			}
-			return current + Sign(target - current) * maxDelta;
-		}
-		public static float DeltaAngle (float current, float target) {
-			float d = Repeat(target - current, 360f);
-			if(d > 180f){
-				d -= 360f;
-			}
-			return d;
-		}
-		public static float LerpAngle (float a, float b, float t) {
-			return a + DeltaAngle(a, b) * Clamp01(t);
-		}
 	}
 
 	// One shared seeded generator; the host calls InitState to make runs repeatable.

@@ -25,7 +25,7 @@ namespace UnityEngine {
 	public class MeshRenderer : Renderer {}
 
 	public class TrailRenderer : Renderer {
-		public float startWidth = 1f, endWidth = 1f, time = 5f;
+		public float endWidth = 1f;
 	}
 
 	public class Camera : Behaviour {

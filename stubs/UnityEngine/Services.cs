@@ -6,26 +6,22 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float timeScale = 1f;
-		public static float deltaTime, unscaledDeltaTime, time, unscaledTime, realtimeSinceStartup;
-		public static int frameCount;
+		public static float deltaTime, unscaledDeltaTime, time, realtimeSinceStartup;
 
 		internal static void Advance (float dt) {
 			unscaledDeltaTime = dt;
 			deltaTime = dt * timeScale;
 			time += deltaTime;
-			unscaledTime += dt;
 			realtimeSinceStartup += dt;
-			frameCount++;
 		}
 
 		internal static void Reset () {
 			timeScale = 1f;
-			deltaTime = unscaledDeltaTime = time = unscaledTime = realtimeSinceStartup = 0f;
-			frameCount = 0;
+			deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = 0f;
 		}
 	}
 
-	public enum KeyCode { None, A, P, Space, Escape, Return }
+	public enum KeyCode { A, P, Space, Escape }
 
 	public static class Input {
 		public static bool GetKey (KeyCode key) { return Engine.IsHeld(key.ToString()); }
@@ -43,18 +39,13 @@ namespace UnityEngine {
 	public static class PlayerPrefs {
 		static Dictionary<string, object> values = new Dictionary<string, object>();
 
-		public static int GetInt (string key) { return GetInt(key, 0); }
-		public static int GetInt (string key, int defaultValue) { return Get(key, defaultValue); }
-		public static float GetFloat (string key) { return GetFloat(key, 0f); }
-		public static float GetFloat (string key, float defaultValue) { return Get(key, defaultValue); }
-		public static string GetString (string key) { return GetString(key, ""); }
-		public static string GetString (string key, string defaultValue) { return Get(key, defaultValue); }
+		public static int GetInt (string key) { return Get(key, 0); }
+		public static float GetFloat (string key) { return Get(key, 0f); }
+		public static string GetString (string key) { return Get(key, ""); }
 		public static void SetInt (string key, int value) { values[key] = value; }
 		public static void SetFloat (string key, float value) { values[key] = value; }
 		public static void SetString (string key, string value) { values[key] = value; }
-		public static bool HasKey (string key) { return values.ContainsKey(key); }
 		public static void DeleteAll () { values.Clear(); }
-		public static void Save () {}
 
 		static T Get<T> (string key, T defaultValue) {
 			object value;
@@ -79,8 +70,6 @@ namespace UnityEngine {
 		public static void CaptureScreenshot (string filename, int superSize) {
 			File.WriteAllBytes(filename, System.Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg=="));
 		}
-
-		public static void CaptureScreenshot (string filename) { CaptureScreenshot(filename, 1); }
 	}
 }
 
