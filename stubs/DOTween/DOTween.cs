@@ -9,7 +9,7 @@ namespace DG.Tweening {
 	public delegate void DOSetter<in T> (T newValue);
 	public delegate void TweenCallback ();
 
-	public enum Ease { Linear, InQuad, OutQuad, InOutQuad }
+	public enum Ease { Linear, OutQuad }
 
 	public class Tweener {
 		internal object target;
@@ -62,9 +62,7 @@ namespace DG.Tweening {
 
 		static float Evaluate (Ease e, float t) {
 			switch(e){
-				case Ease.InQuad: return t * t;
 				case Ease.OutQuad: return t * (2f - t);
-				case Ease.InOutQuad: return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
 				default: return t;
 			}
 		}

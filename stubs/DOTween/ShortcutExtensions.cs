@@ -34,10 +34,6 @@ namespace DG.Tweening {
 			return DOTween.Kill(target);
 		}
 
-		public static int DOKill (this Material target) {
-			return DOTween.Kill(target);
-		}
-
 		public static Tweener DOMove (this Transform target, Vector3 endValue, float duration, bool snapping = false) {
 			Vector3 from = endValue;
 			return DOTween.Add(target, duration, delegate { from = target.position; },
@@ -45,8 +41,8 @@ namespace DG.Tweening {
 		}
 
 		// Shakes localPosition through about vibrato offsets a second, each turned from the last one's
-		// opposite by up to randomness degrees, shrinking to nothing if fadeOut; ends where it began.
-		public static Tweener DOShakePosition (this Transform target, float duration, float strength = 1f, int vibrato = 10, float randomness = 90f, bool snapping = false, bool fadeOut = true) {
+		// opposite by up to randomness degrees, shrinking to nothing; ends where it began.
+		public static Tweener DOShakePosition (this Transform target, float duration, float strength, int vibrato, float randomness, bool snapping) {
 			int n = Mathf.Max(2, Mathf.RoundToInt(vibrato * duration));
 			Vector3[] pts = new Vector3[n + 1];
 			Tweener tw = DOTween.Add(target, duration, delegate {
@@ -58,7 +54,7 @@ namespace DG.Tweening {
 				pts[n] = origin;
 				for(int i = 1; i < n; i++){
 					if(i > 1) dir = (Quaternion.Euler(Random.Range(-randomness, randomness), Random.Range(-randomness, randomness), Random.Range(-randomness, randomness)) * -dir).normalized;
-					float k = fadeOut ? 1f - (float)(i - 1) / (n - 1) : 1f;
+					float k = 1f - (float)(i - 1) / (n - 1);
 					pts[i] = origin + dir * (strength * k);
 				}
 			}, delegate (float t) {

@@ -26,15 +26,11 @@ namespace UnityEngine {
 		public Collision (Collider collider) { this.collider = collider; }
 
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct RaycastHit {
 		public Collider collider;
 		public Vector3 point;
-		public float distance;
-
-		public Transform transform { get { return collider ? collider.transform : null; } }
 	}
 
 	public static class Physics {
@@ -74,7 +70,6 @@ namespace UnityEngine {
 				found = true;
 				best = near;
 				hitInfo.collider = box;
-				hitInfo.distance = near;
 				hitInfo.point = new Vector3(o[0] + d[0] * near, o[1] + d[1] * near, o[2] + d[2] * near);
 			}
 			return found;
