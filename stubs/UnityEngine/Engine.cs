@@ -96,8 +96,6 @@ namespace UnityEngine {
 			DG.Tweening.DOTween.Step();
 			AudioSource.StepAll(dt);
 			UnityEngine.UI.Graphic.StepAll(Time.deltaTime, dt);
-			foreach(KeyValuePair<Object, float> d in doomed.ToArray())
-				if(d.Value <= Time.time) Kill(d.Key);
 			Sweep();
 			foreach(string button in tapped) held.Remove(button);
 			tapped.Clear();
@@ -123,7 +121,7 @@ namespace UnityEngine {
 		static List<MonoBehaviour> Live () {
 			List<MonoBehaviour> live = new List<MonoBehaviour>();
 			foreach(GameObject go in objects.ToArray())
-				if(go.activeInHierarchy && !go.asset)
+				if(go.activeInHierarchy && !InAsset(go))
 					foreach(Component c in go.components.ToArray())
 						if(c is MonoBehaviour && ((MonoBehaviour)c).awoken) live.Add((MonoBehaviour)c);
 			return live;
@@ -133,14 +131,15 @@ namespace UnityEngine {
 
 		internal static IEnumerable<GameObject> Scene () {
 			foreach(GameObject go in objects.ToArray())
-				if(!go.asset && !go.destroyed && !InAsset(go)) yield return go;
+				if(!go.destroyed && !InAsset(go)) yield return go;
 		}
 
-		static bool InAsset (GameObject go) { return go.transform.parent != null && (go.transform.root.gameObject.asset); }
+		// A prefab or a child of one.
+		static bool InAsset (GameObject go) { return go.transform.root.gameObject.asset; }
 
 		// Awake (then OnEnable) for the components of an active object that have not had it, children too.
 		internal static void Wake (GameObject go) {
-			if(!go.activeInHierarchy || go.asset || InAsset(go)) return;
+			if(!go.activeInHierarchy || InAsset(go)) return;
 			foreach(Component c in go.components.ToArray()) {
 				MonoBehaviour mb = c as MonoBehaviour;
 				if(mb == null || mb.awoken || mb.destroyed) continue;
@@ -197,7 +196,7 @@ namespace UnityEngine {
 				if(co.owner == owner && co.methodName == methodName) co.done = true;
 		}
 
-		internal static void StopCoroutinesOf (GameObject go) {
+		internal static void StopInactiveCoroutines () {
 			foreach(Coroutine co in coroutines)
 				if(!co.owner.gameObject.activeInHierarchy) co.done = true;
 		}
