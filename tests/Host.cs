@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -27,6 +28,13 @@ public abstract class HostTest {
 	}
 
 	protected static T Make<T> (string name) where T : Component { return Make(name, typeof(T)).GetComponent<T>(); }
+
+	// The scene's Subtitles and the text it writes its lines to.
+	protected static Text SubtitlesField () {
+		Text field = Make<Text>("SubtitlesField");
+		Make<Subtitles>("Subtitles").SubtitlesField = field;
+		return field;
+	}
 
 	protected static AudioClip Clip (string name, float seconds) { return AudioClip.Create(name, (int)(seconds * 1000), 1, 1000, false); }
 }

@@ -129,10 +129,7 @@ public class MenuDataTests : HostTest {
 	Text Subtitles (int setting) {
 		PlayerPrefs.SetInt("Subtitles", setting);
 		Text field = null;
-		Engine.Load("Cinematic1", () => {
-			field = Make<Text>("SubtitlesField");
-			Make<Subtitles>("Subtitles").SubtitlesField = field;
-		});
+		Engine.Load("Cinematic1", () => field = SubtitlesField());
 		return field;
 	}
 

@@ -13,8 +13,7 @@ public class WalterTests : HostTest {
 		Engine.Load("Cinematic2", () => {
 			walter = Make<Walter>("Walter");
 			walter.Cinematic2_1Voice = Clip("Walter_Cinematic2_1", 3f);
-			field = Make<Text>("SubtitlesField");
-			Make<Subtitles>("Subtitles").SubtitlesField = field;
+			field = SubtitlesField();
 		});
 		Engine.Run(1f);
 		GameObject.Find("Walter").GetComponent<Walter>().StartCoroutine("Cinematic2_1");
