@@ -7,8 +7,8 @@ using Xunit;
 // Jobs 22, 26, 33, 37, 38: what iTween animates through the game's own scripts, read at chosen times.
 public class AnimationTests : HostTest {
 
-	static GameObject Player () { GameObject player = Make("OVRCameraRig", typeof(BoxCollider)); player.tag = "Player"; return player; }
-	static void Enter (string trigger, GameObject who) { Find(trigger).SendMessage("OnTriggerEnter", who.GetComponent<Collider>()); }
+	static GameObject Player () { GameObject player = Make("OVRCameraRig", typeof(Rigidbody), typeof(BoxCollider)); player.tag = "Player"; return player; }
+	static void Enter (string trigger, GameObject who) { Walk(who, P(trigger)); }
 	static GameObject Find (string name) { return GameObject.Find(name); }
 	static Transform T (string name) { return Find(name).transform; }
 	static Vector3 P (string name) { return T(name).position; }
@@ -71,7 +71,7 @@ public class AnimationTests : HostTest {
 		Engine.Load("Level", () => {
 			player = Player();
 			for(int i = 1; i <= 6; i++){
-				Make("CheckPoint" + i, typeof(MeshRenderer), typeof(AudioSource), typeof(BoxCollider), typeof(CheckPoint));
+				Trigger(Make("CheckPoint" + i, typeof(MeshRenderer), typeof(AudioSource), typeof(CheckPoint)), 0, 0, 10 * i);
 				Make("Voyant" + i, typeof(MeshRenderer));
 			}
 			for(int i = 1; i <= 4; i++) Make("Door" + i);
@@ -95,31 +95,36 @@ public class AnimationTests : HostTest {
 	}
 
 	// Job 33: the player (only) slides parts into place in turn, shows or hides parts, moves the ball or itself, flickers a corridor.
+	// Triggers that lie in one place are entered at once.
 	[Fact]
 	public void TriggersMoveShowAndHideLevelPartsForThePlayerOnly () {
 		GameObject player = null, stranger = null, tiges = null;
 		Ballestrigger balles = null; Corridor corridor = null;
 		Engine.Load("Level", () => {
-			player = Player(); stranger = Make("Bullet", typeof(BoxCollider));
-			GrilleTrigger grilles = Make<GrilleTrigger>("GrilleTrigger"); BlocTrigger blocs = Make<BlocTrigger>("BlocTrigger");
-			DoorTrigger doors = Make<DoorTrigger>("DoorTrigger"); balles = Make<Ballestrigger>("TriggerBalles1");
-			Make<PicTrigger>("PicTrigger").Pics = Make("Pics");
+			player = Player(); stranger = At(Make("Bullet", typeof(Rigidbody), typeof(BoxCollider)), 0, 0, -20);
+			GrilleTrigger grilles = Trigger(Make("GrilleTrigger", typeof(GrilleTrigger)), 0, 0, 10).GetComponent<GrilleTrigger>();
+			BlocTrigger blocs = Trigger(Make("BlocTrigger", typeof(BlocTrigger)), 0, 0, 10).GetComponent<BlocTrigger>();
+			DoorTrigger doors = Trigger(Make("DoorTrigger", typeof(DoorTrigger)), 0, 0, 10).GetComponent<DoorTrigger>();
+			Trigger(Make("PicTrigger", typeof(PicTrigger)), 0, 0, 10).GetComponent<PicTrigger>().Pics = Make("Pics");
+			balles = Trigger(Make("TriggerBalles1", typeof(Ballestrigger)), 0, 0, 40).GetComponent<Ballestrigger>();
 			for(int i = 0; i < 3; i++) grilles.Grille[i] = Make("Grille" + i);
 			for(int i = 0; i < 20; i++) blocs.Bloc[i] = Make("Bloc" + i);
 			for(int i = 0; i < 8; i++) doors.Doors[i] = Make("Porte" + i);
 			for(int i = 0; i < 10; i++){ balles.Balles[i] = Make("Balle" + i); balles.Balles[i].SetActive(false); }
 			tiges = Make("Tiges"); tiges.SetActive(false);
-			Make<TigeTrigger>("ShowTigesTrigger").Tiges = tiges; Make<TigeTrigger>("HideTigesTrigger").Tiges = tiges;
-			Make("Ball"); Make("Trigger2", typeof(Ball)); Make("East", typeof(Sides)); Make("North", typeof(Sides));
-			Make("FauxMur", typeof(MeshRenderer), typeof(FauxMurs)).GetComponent<Renderer>().enabled = false;
-			Make("FauxMurSpecial", typeof(MeshRenderer), typeof(FauxMursSpecial)).GetComponent<Renderer>().enabled = false;
-			corridor = Make("TriggerCorridor1", typeof(BoxCollider), typeof(Corridor)).GetComponent<Corridor>();
+			Trigger(Make("ShowTigesTrigger", typeof(TigeTrigger)), 0, 0, 20).GetComponent<TigeTrigger>().Tiges = tiges;
+			Trigger(Make("HideTigesTrigger", typeof(TigeTrigger)), 0, 0, 30).GetComponent<TigeTrigger>().Tiges = tiges;
+			Make("Ball"); Trigger(Make("Trigger2", typeof(Ball)), 0, 0, 50);
+			Trigger(Make("East", typeof(Sides)), 0, 0, 60); Trigger(Make("North", typeof(Sides)), 0, 0, 60);
+			Trigger(Make("FauxMur", typeof(MeshRenderer), typeof(FauxMurs)), 0, 0, 70).GetComponent<Renderer>().enabled = false;
+			Trigger(Make("FauxMurSpecial", typeof(MeshRenderer), typeof(FauxMursSpecial)), 0, 0, 70).GetComponent<Renderer>().enabled = false;
+			corridor = Trigger(Make("TriggerCorridor1", typeof(Corridor)), 0, 0, 90).GetComponent<Corridor>();
 			corridor.Corridor1 = Make("Corridor1"); corridor.Corridor2 = Make("Corridor2");
 		});
 		Engine.Step(0.1f);
 		Enter("ShowTigesTrigger", stranger);
 		Assert.False(tiges.activeSelf);
-		foreach(string trigger in new string[] { "GrilleTrigger", "BlocTrigger", "DoorTrigger", "PicTrigger" }) Enter(trigger, player);
+		Enter("GrilleTrigger", player); // with BlocTrigger, DoorTrigger and PicTrigger
 		Engine.Run(0.6f);
 		Near(1.6f, P("Pics").y, 0.05f);
 		Near(1.02f, P("Grille0").y, 0.05f);
@@ -137,11 +142,11 @@ public class AnimationTests : HostTest {
 		Assert.True(balles.Balles[2].activeSelf && !balles.Balles[3].activeSelf);
 		Enter("Trigger2", player);
 		Near(new Vector3(-58.26f, -11.32f, 204.9f), P("Ball"));
-		Enter("East", player); Enter("North", player);
-		Near(new Vector3(19, 0, -19), player.transform.position);
-		Enter("FauxMur", player); Enter("FauxMurSpecial", player);
+		Enter("East", player); // and North
+		Near(P("East") + new Vector3(19, 0, -19), player.transform.position);
+		Enter("FauxMur", player); // and FauxMurSpecial
 		Assert.True(Shown("FauxMur") && Shown("FauxMurSpecial"));
-		foreach(string wall in new string[] { "FauxMur", "FauxMurSpecial" }) Find(wall).SendMessage("OnTriggerExit", player.GetComponent<Collider>());
+		Walk(player, new Vector3(0, 0, 80));
 		Assert.False(Shown("FauxMur") || Shown("FauxMurSpecial"));
 		Vector3 origin = new Vector3(48.7125f, -0.8861f, 75.5499f), rest = new Vector3(3.68535f, 0.013f, 2.27618f);
 		Enter("TriggerCorridor1", player);
@@ -235,7 +240,7 @@ public class AnimationTests : HostTest {
 			Make("HeliceHaute", typeof(Helices)); Make("HeliceBasse", typeof(Helices)); At(Make("Belier", typeof(Belier)), 0, 0, 85.4f);
 			At(Make("PoutreRight", typeof(Poutre)), 9, 0, 0); At(Make("PoutreLeft", typeof(Poutre)), 1.68f, 0, 0);
 			Make("BoxWalter", typeof(BoxWalter)).transform.eulerAngles = new Vector3(0, 90, 0);
-			Make("Shuriken", typeof(Rigidbody), typeof(BoxCollider), typeof(Shuriken));
+			Make("Shuriken", typeof(Rigidbody), typeof(BoxCollider), typeof(Shuriken)); At(Make("Wall", typeof(BoxCollider)), 0, 0, 5);
 			At(Make("Canvas"), 10, 0, 0);
 			PinballLightsBehavior pinball = Make<PinballLightsBehavior>("Pinball");
 			pinball.Anneaux1 = Lamps("Anneau1", 2); pinball.Anneaux2 = Lamps("Anneau2", 2); pinball.Anneaux3 = Lamps("Anneau3", 2);
@@ -271,7 +276,7 @@ public class AnimationTests : HostTest {
 		Assert.True(Quaternion.Angle(Quaternion.identity, T("Gravity").rotation) > 10f);
 		Near(90f, Yaw("BoxWalter"), 0.5f);
 		Near(70.8f, Z("Shuriken"), 0.5f);
-		Find("Shuriken").SendMessage("OnCollisionEnter", new Collision(Make("Wall", typeof(BoxCollider)).GetComponent<Collider>()));
+		Walk(Find("Shuriken"), P("Wall"));
 		float stopped = Z("Shuriken");
 		Find("RemoveSmoke").SendMessage("DestroyThis", null);
 		Assert.Null(Find("RemoveSmoke"));

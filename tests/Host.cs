@@ -29,6 +29,20 @@ public abstract class HostTest {
 
 	protected static T Make<T> (string name) where T : Component { return Make(name, typeof(T)).GetComponent<T>(); }
 
+	// A trigger box of its own at a place of the scene.
+	protected static GameObject Trigger (GameObject go, float x, float y, float z) {
+		BoxCollider box = go.GetComponent<BoxCollider>() ?? go.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		go.transform.position = new Vector3(x, y, z);
+		return go;
+	}
+
+	// Moves who (it has a Rigidbody) to a place and steps a frame: the engine's contact pass finds the boxes it entered or left.
+	protected static void Walk (GameObject who, Vector3 to) {
+		who.transform.position = to;
+		Engine.Step(1f / 30f);
+	}
+
 	// The scene's Subtitles and the text it writes its lines to.
 	protected static Text SubtitlesField () {
 		Text field = Make<Text>("SubtitlesField");

@@ -3,14 +3,15 @@ using UnityEngine;
 using Xunit;
 
 // Jobs 30-32, 34-36, 39: level mechanics, decor and tools. The player is OVRCameraRig, tagged Player; its Bullet holds
-// the speed and checkpoint the levels set, its own flight (job 23) switched off. Triggers are delivered as the host does.
+// the speed and checkpoint the levels set, its own flight (job 23) switched off. It walks into and out of trigger boxes
+// with its Rigidbody, and the engine's contact pass tells the scripts.
 public class LevelJobsTests : HostTest {
 
 	const float Frame = 1f / 30f;
 	Collider player;
 
 	static Collider Player () {
-		GameObject rig = Make("OVRCameraRig", typeof(BoxCollider), typeof(Bullet));
+		GameObject rig = Make("OVRCameraRig", typeof(Rigidbody), typeof(BoxCollider), typeof(Bullet));
 		rig.tag = "Player";
 		rig.GetComponent<Bullet>().enabled = false;
 		return rig.GetComponent<Collider>();
@@ -18,7 +19,7 @@ public class LevelJobsTests : HostTest {
 
 	Bullet Bullet { get { return player.GetComponent<Bullet>(); } }
 
-	void Enter (GameObject trigger) { trigger.SendMessage("OnTriggerEnter", player); }
+	void Enter (GameObject trigger) { Walk(player.gameObject, trigger.transform.position); }
 
 	static GameObject[] Many (string name, int count) {
 		GameObject[] all = new GameObject[count];
@@ -32,9 +33,10 @@ public class LevelJobsTests : HostTest {
 		GameObject fauxMur = null;
 		Engine.Load("Level16", () => {
 			player = Player();
+			player.transform.position = new Vector3(0f, 0f, -20f);
 			fauxMur = Make("FauxMur");
 			GameObject bonus = Engine.Prefab(Make("Bonus"));
-			for(int p = 0; p < 3; p++) packs[p] = Make("Pack" + (p + 1), typeof(BoxCollider), typeof(PackBehavior));
+			for(int p = 0; p < 3; p++) packs[p] = Trigger(Make("Pack" + (p + 1), typeof(PackBehavior)), 0f, 0f, 44f * p);
 			for(int p = 0; p < 3; p++) {
 				PackBehavior pack = packs[p].GetComponent<PackBehavior>();
 				pack.Pack1 = packs[0]; pack.Pack2 = packs[1]; pack.Pack3 = packs[2];
@@ -46,7 +48,6 @@ public class LevelJobsTests : HostTest {
 				pack.Wall1 = Make("Wall1", typeof(WallBehavior));
 				pack.Wall2 = Make("Wall2", typeof(WallBehavior));
 				pack.Laser1 = Make("Laser1"); pack.Laser2 = Make("Laser2");
-				packs[p].transform.position = new Vector3(0f, 0f, 44f * p);
 			}
 		});
 		Engine.Step(Frame);
@@ -127,9 +128,10 @@ public class LevelJobsTests : HostTest {
 		Assert.Equal(1, aliens);
 	}
 
-	// The player leaves a corridor's Start; the corridor numbered "round" is the one placed next.
+	// The player goes through a corridor's Start and on; the corridor numbered "round" is the one placed next.
 	GameObject Leave (GameObject start, GameObject[] corridors, int round) {
-		start.SendMessage("OnTriggerExit", player);
+		Enter(start);
+		Walk(player.gameObject, start.transform.position + new Vector3(0f, 0f, 10f));
 		foreach(GameObject corridor in corridors)
 			if(corridor.transform.Find("Number").GetComponent<TextMesh>().text == "" + round) {
 				Assert.True(corridor.transform.Find("Start").GetComponent<LevelMaze>().Occupied);
@@ -151,15 +153,15 @@ public class LevelJobsTests : HostTest {
 				GameObject corridor = Make("Corridor" + i);
 				Make("Plane", corridor);
 				corridor.transform.position = new Vector3(10f * i, 0f, 5f);
-				Level11 collider = Make<Level11>("Collider" + i);
+				Level11 collider = Trigger(Make("Collider" + i, typeof(Level11)), -10f * i, 0f, -10f).GetComponent<Level11>();
 				collider.Player = player.gameObject;
 				collider.BlackTrail = trail;
 			}
-			trigger = Make<Trigger>("Trigger");
+			trigger = Trigger(Make("Trigger", typeof(Trigger)), -30f, 0f, -10f).GetComponent<Trigger>();
 			trigger.BoiteWalter = Make("BoiteWalter");
 			trigger.Doors = Many("Door", 4);
-			Make<TriggerFOV>("TriggerFOV");
-			Make<TriggerFOV2>("TriggerFOV2");
+			Trigger(Make("TriggerFOV", typeof(TriggerFOV)), -40f, 0f, -10f);
+			Trigger(Make("TriggerFOV2", typeof(TriggerFOV2)), -50f, 0f, -10f);
 		});
 		Engine.Step(Frame);
 		Assert.False(trigger.Doors[0].activeSelf);

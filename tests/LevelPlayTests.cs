@@ -11,12 +11,12 @@ public class LevelPlayTests : HostTest {
 
 	public LevelPlayTests () { Engine.Build("MenuShort", "Level6", "Level9", "Level16", "Level17", "Cinematic10"); }
 
-	// The level scene as its file holds it: the rig with its Bullet and collider, the eye camera, the viewer, the gauge,
+	// The level scene as its file holds it: the rig with its Bullet, collider and Rigidbody, the eye camera, the viewer, the gauge,
 	// overlay and quote texts, the prefabs Bullet and PauseMenu instantiate, a Target ahead, a quoted wall, the stats Spy.
 	// extra adds what a level holds besides. The load wakes everything and the first frames start it.
 	void Level (string name, System.Action extra) {
 		Engine.Load(name, () => {
-			GameObject rig = Make("OVRCameraRig", typeof(BoxCollider), typeof(Bullet));
+			GameObject rig = Make("OVRCameraRig", typeof(Rigidbody), typeof(BoxCollider), typeof(Bullet));
 			rig.tag = "Player";
 			Make("CenterEyeAnchor", rig, typeof(Camera));
 			Make("GvrViewerMain", typeof(GvrViewer));
@@ -66,7 +66,13 @@ public class LevelPlayTests : HostTest {
 		Engine.Run(0.1f);
 	}
 
-	void Hit (GameObject obstacle) { bullet.gameObject.SendMessage("OnCollisionEnter", new Collision(obstacle.GetComponent<Collider>())); }
+	// The rig starts a second's flight before the obstacle, a tap launches it, and frames go on until the engine finds the hit
+	// (the Bullet turns its collider off at the first one).
+	void FlyInto (GameObject obstacle) {
+		bullet.transform.position = obstacle.transform.position - new Vector3(0f, 0f, 1f + bullet.BulletSpeed);
+		Engine.Press(KeyCode.Space);
+		for(int i = 0; i < 90 && bullet.GetComponent<Collider>().enabled; i++) Engine.Step(1f / 30f);
+	}
 
 	void Tap (float seconds) {
 		Engine.Press(KeyCode.Space);
@@ -102,8 +108,7 @@ public class LevelPlayTests : HostTest {
 		PlayerPrefs.SetFloat("Level9Score", 500f);
 		Level("Level9", null);
 		bullet.BonusesTaken = 3;
-		Tap(1f);
-		Hit(target);
+		FlyInto(target);
 		Assert.Equal(1, PlayerPrefs.GetInt("Level9Success"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Level10"));
 		Assert.Equal(1, PlayerPrefs.GetInt("ArchiveLevel1"));
@@ -120,8 +125,7 @@ public class LevelPlayTests : HostTest {
 	[Fact]
 	public void HittingAWallCountsTheDeathShowsItsQuoteAndReloadsTheLevel () {
 		Level("Level9", null);
-		Tap(0.5f);
-		Hit(wall);
+		FlyInto(wall);
 		Assert.Equal(1, PlayerPrefs.GetInt("Level9Death"));
 		Assert.Equal(1, PlayerPrefs.GetInt("WallHit"));
 		Assert.True(bullet.Quote.enabled);
@@ -140,8 +144,7 @@ public class LevelPlayTests : HostTest {
 		}
 		Level("Level16", null);
 		bullet.BonusesTaken = 3;
-		Tap(1f);
-		Hit(wall);
+		FlyInto(wall);
 		float score16 = PlayerPrefs.GetFloat("Level163Score");
 		Assert.InRange(score16, 601f, 620f);
 		Assert.Equal("score : " + score16, bullet.Quote.text);
@@ -159,8 +162,7 @@ public class LevelPlayTests : HostTest {
 			}
 		};
 		Level("Level17", boardInScene);
-		Tap(1f);
-		Hit(wall);
+		FlyInto(wall);
 		float score17 = PlayerPrefs.GetFloat("Level173Score");
 		Assert.InRange(score17, 6f, 19f);
 		Assert.Equal(new float[] { 30f, 20f, score17, 5f, 3f }, Table("Level17"));
@@ -227,11 +229,9 @@ public class LevelPlayTests : HostTest {
 		Level("Level6", () => {
 			walter = Make<Walter>("Walter");
 			walter.Level6Voice = Clip("Walter_Level6", 8f);
-			Make("FakeLevel", typeof(BoxCollider), typeof(Level6)).GetComponent<BoxCollider>().isTrigger = true;
+			Trigger(Make("FakeLevel", typeof(Level6)), 0f, 0f, 10f);
 		});
-		Tap(0.5f);
-		GameObject.Find("FakeLevel").SendMessage("OnTriggerEnter", bullet.GetComponent<Collider>());
-		Engine.Run(0.3f);
+		Tap(0.8f); // the flight reaches the trigger at about 0.55 s
 		Assert.Equal(1, PlayerPrefs.GetInt("SawFakeLevel"));
 		Assert.Null(GameObject.Find("Trail(Clone)"));
 		Assert.True(bullet.IsOnPause);

@@ -1,5 +1,5 @@
 // Stand-in for the Unity player: the host's part. It holds the build list and a builder per scene (the objects a scene
-// file would hold, made in code), runs frames (Awake, Start, Update, coroutines, tweens, destruction, scene loads),
+// file would hold, made in code), runs frames (Awake, Start, Update, coroutines, tweens, contacts, destruction, scene loads),
 // takes the frame's input and resets everything for a fresh run. The example and the tests drive it.
 using System;
 using System.Collections;
@@ -36,6 +36,7 @@ namespace UnityEngine {
 			UnityEngine.UI.Graphic.ResetAll();
 			LightmapSettings.lightmaps = new LightmapData[0];
 			DG.Tweening.DOTween.Clear();
+			Physics.touching.Clear();
 			Random.InitState(1);
 		}
 
@@ -96,6 +97,7 @@ namespace UnityEngine {
 			DG.Tweening.DOTween.Step();
 			AudioSource.StepAll(dt);
 			UnityEngine.UI.Graphic.StepAll(Time.deltaTime, dt);
+			Physics.Contacts();
 			Sweep();
 			foreach(string button in tapped) held.Remove(button);
 			tapped.Clear();

@@ -1,7 +1,8 @@
 // Stand-in for Unity's physics: Collider, BoxCollider, Rigidbody, Collision, RaycastHit and Physics.Raycast.
-// There is no simulation: Raycast finds the nearest enabled BoxCollider of an active object, as a world-axis-aligned box;
-// the host delivers trigger and collision messages itself.
+// There is no simulation: Raycast finds the nearest enabled BoxCollider of an active object, as a world-axis-aligned box,
+// and the engine's contact pass sends the trigger and collision messages when such boxes begin or cease to overlap.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine {
 
@@ -19,7 +20,7 @@ namespace UnityEngine {
 		public bool freezeRotation;
 	}
 
-	// The host builds one around the collider that was hit: new Collision(collider).
+	// The contact pass builds one around the other collider: new Collision(collider).
 	public class Collision {
 		public Collider collider;
 
@@ -48,10 +49,8 @@ namespace UnityEngine {
 			float best = maxDistance;
 			foreach(BoxCollider box in Object.FindObjectsOfType<BoxCollider>()) {
 				if(!box.enabled) continue;
-				Vector3 c = box.transform.TransformPoint(box.center);
-				Vector3 s = box.transform.lossyScale;
-				float[] center = { c.x, c.y, c.z };
-				float[] half = { Math.Abs(box.size.x * s.x) / 2f, Math.Abs(box.size.y * s.y) / 2f, Math.Abs(box.size.z * s.z) / 2f };
+				float[] center, half;
+				Box(box, out center, out half);
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
 				bool miss = false;
 				// Slab test, one axis at a time; as in Unity, a ray that starts inside a box does not hit it.
@@ -74,5 +73,61 @@ namespace UnityEngine {
 			}
 			return found;
 		}
+
+		// A box as the world sees it: its center and half sizes, scaled by the object, along the world axes.
+		static void Box (BoxCollider box, out float[] center, out float[] half) {
+			Vector3 c = box.transform.TransformPoint(box.center);
+			Vector3 s = box.transform.lossyScale;
+			center = new float[] { c.x, c.y, c.z };
+			half = new float[] { Math.Abs(box.size.x * s.x) / 2f, Math.Abs(box.size.y * s.y) / 2f, Math.Abs(box.size.z * s.z) / 2f };
+		}
+
+		static bool Overlap (BoxCollider a, BoxCollider b) {
+			float[] ca, ha, cb, hb;
+			Box(a, out ca, out ha);
+			Box(b, out cb, out hb);
+			for(int i = 0; i < 3; i++)
+				if(Math.Abs(ca[i] - cb[i]) >= ha[i] + hb[i]) return false;
+			return true;
+		}
+
+		// The pairs that overlapped at the last contact pass, each with whether it began as a trigger pair.
+		internal static Dictionary<KeyValuePair<Collider, Collider>, bool> touching = new Dictionary<KeyValuePair<Collider, Collider>, bool>();
+
+		// The contact pass, once a frame: enabled boxes of active objects, one of the two with a Rigidbody, that begin to overlap
+		// get OnTriggerEnter (if either is a trigger) or OnCollisionEnter, both of them; a trigger pair that comes apart gets
+		// OnTriggerExit. A pair whose collider is turned off, hidden or destroyed just ends, as in Unity.
+		internal static void Contacts () {
+			BoxCollider[] boxes = Array.FindAll(Object.FindObjectsOfType<BoxCollider>(), box => box.enabled);
+			Dictionary<KeyValuePair<Collider, Collider>, bool> now = new Dictionary<KeyValuePair<Collider, Collider>, bool>();
+			List<KeyValuePair<Collider, Collider>> begun = new List<KeyValuePair<Collider, Collider>>(), ended = new List<KeyValuePair<Collider, Collider>>();
+			for(int i = 0; i < boxes.Length; i++)
+				for(int j = i + 1; j < boxes.Length; j++) {
+					BoxCollider a = boxes[i], b = boxes[j];
+					if(a.gameObject == b.gameObject || (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null) || !Overlap(a, b)) continue;
+					KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(a, b);
+					bool trigger;
+					if(!touching.TryGetValue(pair, out trigger)) { trigger = a.isTrigger || b.isTrigger; begun.Add(pair); }
+					now[pair] = trigger;
+				}
+			foreach(KeyValuePair<KeyValuePair<Collider, Collider>, bool> was in touching)
+				if(was.Value && !now.ContainsKey(was.Key) && Counts(was.Key.Key) && Counts(was.Key.Value)) ended.Add(was.Key);
+			touching = now;
+			foreach(KeyValuePair<Collider, Collider> pair in begun) {
+				if(now[pair]) {
+					pair.Key.gameObject.SendMessage("OnTriggerEnter", pair.Value);
+					pair.Value.gameObject.SendMessage("OnTriggerEnter", pair.Key);
+				} else {
+					pair.Key.gameObject.SendMessage("OnCollisionEnter", new Collision(pair.Value));
+					pair.Value.gameObject.SendMessage("OnCollisionEnter", new Collision(pair.Key));
+				}
+			}
+			foreach(KeyValuePair<Collider, Collider> pair in ended) {
+				pair.Key.gameObject.SendMessage("OnTriggerExit", pair.Value);
+				pair.Value.gameObject.SendMessage("OnTriggerExit", pair.Key);
+			}
+		}
+
+		static bool Counts (Collider c) { return c && c.enabled && c.gameObject.activeInHierarchy; }
 	}
 }
