@@ -82,10 +82,7 @@ namespace UnityEngine {
 			half = new float[] { Math.Abs(box.size.x * s.x) / 2f, Math.Abs(box.size.y * s.y) / 2f, Math.Abs(box.size.z * s.z) / 2f };
 		}
 
-		static bool Overlap (BoxCollider a, BoxCollider b) {
-			float[] ca, ha, cb, hb;
-			Box(a, out ca, out ha);
-			Box(b, out cb, out hb);
+		static bool Overlap (float[] ca, float[] ha, float[] cb, float[] hb) {
 			for(int i = 0; i < 3; i++)
 				if(Math.Abs(ca[i] - cb[i]) >= ha[i] + hb[i]) return false;
 			return true;
@@ -99,12 +96,18 @@ namespace UnityEngine {
 		// OnTriggerExit. A pair whose collider is turned off, hidden or destroyed just ends, as in Unity.
 		internal static void Contacts () {
 			BoxCollider[] boxes = Array.FindAll(Object.FindObjectsOfType<BoxCollider>(), box => box.enabled);
+			float[][] centers = new float[boxes.Length][], halves = new float[boxes.Length][];
+			bool[] bodies = new bool[boxes.Length];
+			for(int i = 0; i < boxes.Length; i++) {
+				Box(boxes[i], out centers[i], out halves[i]);
+				bodies[i] = boxes[i].GetComponent<Rigidbody>() != null;
+			}
 			Dictionary<KeyValuePair<Collider, Collider>, bool> now = new Dictionary<KeyValuePair<Collider, Collider>, bool>();
 			List<KeyValuePair<Collider, Collider>> begun = new List<KeyValuePair<Collider, Collider>>(), ended = new List<KeyValuePair<Collider, Collider>>();
 			for(int i = 0; i < boxes.Length; i++)
 				for(int j = i + 1; j < boxes.Length; j++) {
 					BoxCollider a = boxes[i], b = boxes[j];
-					if(a.gameObject == b.gameObject || (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null) || !Overlap(a, b)) continue;
+					if(a.gameObject == b.gameObject || !(bodies[i] || bodies[j]) || !Overlap(centers[i], halves[i], centers[j], halves[j])) continue;
 					KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(a, b);
 					bool trigger;
 					if(!touching.TryGetValue(pair, out trigger)) { trigger = a.isTrigger || b.isTrigger; begun.Add(pair); }
