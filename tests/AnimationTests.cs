@@ -64,7 +64,7 @@ public class AnimationTests : HostTest {
 		for(int i = 0; i < 5; i++) Near(new Vector3(0.2902764f, 1, 1), T("Bande" + i).localScale);
 	}
 
-	// Job 33: each checkpoint turns green with its light; the first four open doors 1 and 2, the last two doors 3 and 4.
+	// Job 33: each checkpoint turns green with its light; the first four open doors 1 and 2, the last two doors 3 and 4, each pair once.
 	[Fact]
 	public void CheckpointsTurnGreenAndOpenTheirDoorsOnceAllAreReached () {
 		GameObject player = null;
@@ -92,6 +92,7 @@ public class AnimationTests : HostTest {
 		Engine.Run(1f);
 		Near(118.8f, Z("Door3"));
 		Near(-118.8f, Z("Door4"));
+		Near(118.8f, Z("Door1"));
 	}
 
 	// Job 33: the player (only) slides parts into place in turn, shows or hides parts, moves the ball or itself, flickers a corridor.

@@ -82,6 +82,7 @@ public class LevelJobsTests : HostTest {
 		Assert.True(wall.localScale.y == 14f || wall.localScale.z == 14f);
 	}
 
+	// Job 31: only the first corridor is active at the start; the others wake when placed, and rounds go on rising.
 	[Fact]
 	public void LeavingACorridorPlacesAFreeOneAtItsEndAndClearsThePrevious () {
 		GameObject[] corridors = new GameObject[21];
@@ -96,6 +97,7 @@ public class LevelJobsTests : HostTest {
 				Make("End", corridors[i]).transform.localPosition = new Vector3(0f, 0f, 20f);
 				Make("Number", corridors[i], typeof(TextMesh));
 				if(i > 0) corridors[i].transform.position = new Vector3(100f * i, -100f, 0f);
+				corridors[i].SetActive(i == 0);
 			}
 			LevelMaze first = corridors[0].transform.Find("Start").GetComponent<LevelMaze>();
 			first.Occupied = true;

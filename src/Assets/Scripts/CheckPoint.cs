@@ -9,6 +9,8 @@ public class CheckPoint : MonoBehaviour
     private static bool CheckPoint4;
     private static bool CheckPoint5;
     private static bool CheckPoint6;
+    private static bool DoorsOpen;
+    private static bool Doors2Open;
 
     void Start()
     {
@@ -18,6 +20,8 @@ public class CheckPoint : MonoBehaviour
         CheckPoint4 = false;
         CheckPoint5 = false;
         CheckPoint6 = false;
+        DoorsOpen = false;
+        Doors2Open = false;
     }
 
     void OnTriggerEnter(Collider other)
@@ -64,13 +68,15 @@ public class CheckPoint : MonoBehaviour
                 GameObject.Find("Voyant6").GetComponent<Renderer>().material.color = new Color(0, 1, 0, 1);
             }
 
-            if (CheckPoint1 && CheckPoint2 && CheckPoint3 && CheckPoint4)
+            if (CheckPoint1 && CheckPoint2 && CheckPoint3 && CheckPoint4 && !DoorsOpen)
             {
+                DoorsOpen = true;
                 OpenDoors();
             }
 
-            if (CheckPoint5 && CheckPoint6)
+            if (CheckPoint5 && CheckPoint6 && !Doors2Open)
             {
+                Doors2Open = true;
                 OpenDoors2();
             }
         }

@@ -20,7 +20,7 @@ public class LevelMaze : MonoBehaviour {
 	
 	private void Start() {
 		Bullet = GameObject.Find("OVRCameraRig").GetComponent<Bullet>();
-		Round = 1;
+		if (Bullet.CheckPointLevel17 == 0) Round = 1;
 	}
 	
 	private void OnTriggerExit(Collider other) {
