@@ -585,6 +585,7 @@ public class Bullet : MonoBehaviour {
     private IEnumerator ScoreCount()
 	{ 
 		yield return StartCoroutine(CoroutineUtilities.WaitForRealTime(0.1f));
+		while (Time.timeScale == 0) yield return null;
 		if (!debugScore){
 			Score -= 1;
 			MyScore += 1;
@@ -599,6 +600,7 @@ public class Bullet : MonoBehaviour {
 	private IEnumerator ScoreCountLevel17()
 	{ 
 		yield return StartCoroutine(CoroutineUtilities.WaitForRealTime(0.1f));
+		while (Time.timeScale == 0) yield return null;
 		Score += 1;
 		StartCoroutine("ScoreCountLevel17");
     }

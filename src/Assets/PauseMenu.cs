@@ -159,6 +159,7 @@ public class PauseMenu : MonoBehaviour
 			Camera.GetComponent<CinematicManager>().IsOnPause = false;
 		}
 		
+		Destroy(Laser.parent.gameObject);
 		Destroy(gameObject);
 	}
 	

@@ -28,8 +28,8 @@ public class Cinematic13 : MonoBehaviour {
     void Update () {
         if (FogTransition)
         {
-            RenderSettings.fogColor = new Color(R.transform.position.x, G.transform.position.x, B.transform.position.x, 255);
-            Camera1.backgroundColor = new Color(R.transform.position.x, G.transform.position.x, B.transform.position.x, 255);
+            RenderSettings.fogColor = new Color(R.transform.position.x, G.transform.position.x, B.transform.position.x, 1);
+            Camera1.backgroundColor = new Color(R.transform.position.x, G.transform.position.x, B.transform.position.x, 1);
             if (RenderSettings.fogStartDistance > 0.1f)
             {
                 RenderSettings.fogStartDistance -= 0.03f;

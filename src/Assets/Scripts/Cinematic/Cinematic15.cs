@@ -107,9 +107,9 @@ public class Cinematic15 : MonoBehaviour {
 		Photo [11].SetActive (true);
 		yield return new WaitForSeconds(0.19f);
 		Photo [11].SetActive (false);
-		Photo [11].SetActive (true);
+		Photo [12].SetActive (true);
 		yield return new WaitForSeconds(0.18f);
-		Photo [11].SetActive (false);
+		Photo [12].SetActive (false);
 		Photo [13].SetActive (true);
 		yield return new WaitForSeconds(0.17f);
 		Photo [13].SetActive (false);
@@ -217,7 +217,7 @@ public class Cinematic15 : MonoBehaviour {
 		      yield return new WaitForSeconds(0.2f);
 		      Poulpes[11].SetActive (true);
 		       yield return new WaitForSeconds(0.2f);
-		       Poulpes[11].SetActive (true);
+		       Poulpes[12].SetActive (true);
 		       yield return new WaitForSeconds(0.2f);
 		       Poulpes[13].SetActive (true);
 		       yield return new WaitForSeconds(0.2f);

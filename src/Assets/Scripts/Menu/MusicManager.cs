@@ -242,6 +242,7 @@ public class MusicManager : MonoBehaviour {
         {
             yield return StartCoroutine(CoroutineUtilities.WaitForRealTime(2));
             AudioSource1.clip = MusicLevel[7];
+            AudioSource1.Play();
             StartCoroutine("FadeIn");
         }
     }

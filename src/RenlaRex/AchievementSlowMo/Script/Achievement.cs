@@ -213,7 +213,7 @@ public class Achievement : MonoBehaviour {
                          +  PlayerPrefs.GetInt("ArchiveLevel4Death");
         TotalLosses.text = TotalLossesNumber + " Fails";
 
-        Ratio.text = "Success rate : " + Mathf.Round(TotalWinsNumber*100 / (TotalLossesNumber + TotalWinsNumber) * 10 ) / 10 + "%";
+        Ratio.text = "Success rate : " + Mathf.Round(TotalWinsNumber*100 / Mathf.Max(1, TotalLossesNumber + TotalWinsNumber) * 10 ) / 10 + "%";
 
         AllWins[0].text = string.Empty + PlayerPrefs.GetInt("Level1Success");
         AllWins[1].text = string.Empty + PlayerPrefs.GetInt("Level2Success");

@@ -754,12 +754,12 @@ public class Menu : MonoBehaviour
 				iTween.ScaleTo (LevelsBack, iTween.Hash("time", 0.2, "x", 0, "y", 0, "z", 1, "easeType", "Linear", "loopType", "none", "delay",0.0f));
 				for (int a=4; a>0; a--) {
 						if (BonusLevel [a] != null) {
-								BonusLevel [a].tag = "UIButton";
+								BonusLevel [a].tag = "Untagged";
 								iTween.ScaleTo (BonusLevel [a], iTween.Hash("time", 0.2, "x", 0, "y", 0, "z", 0.01, "easeType", "Linear", "loopType", "none", "delay",0.1*a));
 						}
 						if (GameObject.Find ("ArchiveLevel"+a) != null) {
 							iTween.ScaleTo (ArchiveLevel [a], iTween.Hash("time", 0.2, "x", 0, "y", 0, "z", 0.01, "easeType", "Linear", "loopType", "none", "delay",0.1*a));
-								ArchiveLevel [a].tag = "UIButton";
+								ArchiveLevel [a].tag = "Untagged";
 								if(a==1)
 								{
 									iTween.ScaleTo (Archives, iTween.Hash("time", 0.2, "x", 0, "y", 0, "z", 0.01, "easeType", "Linear", "loopType", "none", "delay",0.1*a));

@@ -114,7 +114,7 @@ public class LevelBonus1 : MonoBehaviour {
 
 	// Check l'orientation du niveau
 	void CheckPosition() {
-		if (this.gameObject.transform.rotation.eulerAngles.y > -1 && (this.gameObject.transform.rotation.eulerAngles.y < 1)) {
+		if (this.gameObject.transform.rotation.eulerAngles.y > -1 && (this.gameObject.transform.rotation.eulerAngles.y < 1) || this.gameObject.transform.rotation.eulerAngles.y > 359) {
 			Orientation = "South";
 			Debug.Log(this.gameObject.transform.rotation.eulerAngles.y + (this.gameObject.name));
 		}
