@@ -2,14 +2,6 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.SceneManagement;
 
-public class BigGalaxy : MonoBehaviour {
-
-	// Use this for initialization
-	void Start () {
-        iTween.RotateBy(gameObject, iTween.Hash("time", 150, "y", 1, "easeType", "linear", "loopType", "loop", "delay", 0));
-	}
-}
-
 public class Cinematic14 : MonoBehaviour {
 
     private Camera Camera1;
