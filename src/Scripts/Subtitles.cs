@@ -8,10 +8,6 @@ public class Subtitles : MonoBehaviour
 {
     public Text SubtitlesField;
 
-    public Subtitles()
-    {
-    }
-
     void Start()
     {
         int state = PlayerPrefs.GetInt("Subtitles");
