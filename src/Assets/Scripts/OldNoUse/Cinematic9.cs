@@ -102,7 +102,7 @@ public class Cinematic9 : MonoBehaviour
         yield return new WaitForSeconds(3);
         GameObject.Find("MusicManager").GetComponent<MusicManager>().StartCoroutine("FadeOut");
 
-        GameObject Title = Instantiate(TitreLevelPrefab, new Vector3(Camera1.gameObject.transform.position.x, Camera1.gameObject.transform.position.y, Camera1.gameObject.transform.position.z), Quaternion.Euler(Camera1.gameObject.transform.rotation.eulerAngles.x, Camera1.gameObject.transform.rotation.eulerAngles.y, Camera1.gameObject.transform.rotation.eulerAngles.z)) as GameObject;
+        Instantiate(TitreLevelPrefab, new Vector3(Camera1.gameObject.transform.position.x, Camera1.gameObject.transform.position.y, Camera1.gameObject.transform.position.z), Quaternion.Euler(Camera1.gameObject.transform.rotation.eulerAngles.x, Camera1.gameObject.transform.rotation.eulerAngles.y, Camera1.gameObject.transform.rotation.eulerAngles.z));
         yield return new WaitForSeconds(3);
 
         GameObject.Find("MusicManager").transform.parent = null;

@@ -9,9 +9,9 @@ public class Loading : MonoBehaviour {
 	private bool Bande1Active;
 
 	private IEnumerator Start () {
-		GameObject Active = Instantiate(Persos[Random.Range(0, Persos.Length)], new Vector3(0, 0, 0), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+		Instantiate(Persos[Random.Range(0, Persos.Length)], new Vector3(0, 0, 0), Quaternion.Euler(0f, 0f, 0f));
 		yield return new WaitForSeconds(1f);
-		AsyncOperation async = SceneManager.LoadSceneAsync("Menu");
+		SceneManager.LoadSceneAsync("Menu");
     }
 
 	private void Update() {
