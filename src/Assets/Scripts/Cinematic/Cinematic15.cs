@@ -18,7 +18,7 @@ public class Cinematic15 : MonoBehaviour {
 	public GameObject[] Sonars = new GameObject[4];
 
 
-	float i = 11f;
+	float LoopScaleX = 11f;
 	
 	public GameObject[] CubeBas = new GameObject[40];
 	public GameObject[] CubeHauts = new GameObject[40];
@@ -353,43 +353,43 @@ public class Cinematic15 : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(0);
 
-		iTween.ScaleTo(CubeBas[0], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0));
-		iTween.ScaleTo(CubeBas[4], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0));
-		iTween.ScaleTo(CubeBas[5], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.1f));
-		iTween.ScaleTo(CubeBas[9], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.1f));
-		iTween.ScaleTo(CubeBas[10], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.2f));
-		iTween.ScaleTo(CubeBas[14], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.2f));
-		iTween.ScaleTo(CubeBas[15], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.3f));
-		iTween.ScaleTo(CubeBas[19], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.3f));
-		iTween.ScaleTo(CubeBas[20], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.4f));
-		iTween.ScaleTo(CubeBas[24], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.4f));
-		iTween.ScaleTo(CubeBas[25], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.5f));
-		iTween.ScaleTo(CubeBas[29], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.5f));
-		iTween.ScaleTo(CubeBas[30], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.6f));
-		iTween.ScaleTo(CubeBas[34], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.6f));
-		iTween.ScaleTo(CubeBas[35], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.7f));
-		iTween.ScaleTo(CubeBas[39], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.7f));
-		iTween.ScaleTo(CubeBas[40], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.8f));
-		iTween.ScaleTo(CubeBas[44], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.8f));
+		iTween.ScaleTo(CubeBas[0], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0));
+		iTween.ScaleTo(CubeBas[4], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0));
+		iTween.ScaleTo(CubeBas[5], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.1f));
+		iTween.ScaleTo(CubeBas[9], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.1f));
+		iTween.ScaleTo(CubeBas[10], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.2f));
+		iTween.ScaleTo(CubeBas[14], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.2f));
+		iTween.ScaleTo(CubeBas[15], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.3f));
+		iTween.ScaleTo(CubeBas[19], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.3f));
+		iTween.ScaleTo(CubeBas[20], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.4f));
+		iTween.ScaleTo(CubeBas[24], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.4f));
+		iTween.ScaleTo(CubeBas[25], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.5f));
+		iTween.ScaleTo(CubeBas[29], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.5f));
+		iTween.ScaleTo(CubeBas[30], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.6f));
+		iTween.ScaleTo(CubeBas[34], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.6f));
+		iTween.ScaleTo(CubeBas[35], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.7f));
+		iTween.ScaleTo(CubeBas[39], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.7f));
+		iTween.ScaleTo(CubeBas[40], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.8f));
+		iTween.ScaleTo(CubeBas[44], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.8f));
 
-		iTween.ScaleTo(CubeHauts[0], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0));
-		iTween.ScaleTo(CubeHauts[4], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0));
-		iTween.ScaleTo(CubeHauts[5], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.1f));
-		iTween.ScaleTo(CubeHauts[9], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.1f));
-		iTween.ScaleTo(CubeHauts[10], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.2f));
-		iTween.ScaleTo(CubeHauts[14], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.2f));
-		iTween.ScaleTo(CubeHauts[15], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.3f));
-		iTween.ScaleTo(CubeHauts[19], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.3f));
-		iTween.ScaleTo(CubeHauts[20], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.4f));
-		iTween.ScaleTo(CubeHauts[24], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.4f));
-		iTween.ScaleTo(CubeHauts[25], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.5f));
-		iTween.ScaleTo(CubeHauts[29], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.5f));
-		iTween.ScaleTo(CubeHauts[30], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.6f));
-		iTween.ScaleTo(CubeHauts[34], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.6f));
-		iTween.ScaleTo(CubeHauts[35], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.7f));
-		iTween.ScaleTo(CubeHauts[39], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.7f));
-		iTween.ScaleTo(CubeHauts[40], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.8f));
-		iTween.ScaleTo(CubeHauts[44], iTween.Hash("time", 0.15f, "x", i, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.8f));
+		iTween.ScaleTo(CubeHauts[0], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0));
+		iTween.ScaleTo(CubeHauts[4], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0));
+		iTween.ScaleTo(CubeHauts[5], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.1f));
+		iTween.ScaleTo(CubeHauts[9], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.1f));
+		iTween.ScaleTo(CubeHauts[10], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.2f));
+		iTween.ScaleTo(CubeHauts[14], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.2f));
+		iTween.ScaleTo(CubeHauts[15], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.3f));
+		iTween.ScaleTo(CubeHauts[19], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.3f));
+		iTween.ScaleTo(CubeHauts[20], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.4f));
+		iTween.ScaleTo(CubeHauts[24], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.4f));
+		iTween.ScaleTo(CubeHauts[25], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.5f));
+		iTween.ScaleTo(CubeHauts[29], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.5f));
+		iTween.ScaleTo(CubeHauts[30], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.6f));
+		iTween.ScaleTo(CubeHauts[34], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.6f));
+		iTween.ScaleTo(CubeHauts[35], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.7f));
+		iTween.ScaleTo(CubeHauts[39], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.7f));
+		iTween.ScaleTo(CubeHauts[40], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.8f));
+		iTween.ScaleTo(CubeHauts[44], iTween.Hash("time", 0.15f, "x", LoopScaleX, "z", 11, "easeType", "easeOut", "loopType", "none", "delay", 0.8f));
 
 		yield return new WaitForSeconds(0.45f);
 		
@@ -435,7 +435,7 @@ public class Cinematic15 : MonoBehaviour {
 
 		if (CanLoop)
 			{
-				i = i - 0.35f;
+				LoopScaleX = LoopScaleX - 0.35f;
 		StartCoroutine("Loop");
 			}
 	}
